@@ -66,9 +66,12 @@ namespace UnityEngine
         {
             frame++;
             keys = new HashSet<KeyCode>(pressed);
-            foreach (MonoBehaviour behaviour in Behaviours().Where(started.Add))
+            foreach (MonoBehaviour behaviour in Behaviours())
             {
-                Call(behaviour, "Start");
+                if (started.Add(behaviour))
+                {
+                    Call(behaviour, "Start");
+                }
             }
             Behaviours().ForEach(b => Call(b, "FixedUpdate"));
             Contacts();
@@ -129,10 +132,14 @@ namespace UnityEngine
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
                     Vector3 d = a.transform.position - b.transform.position;
-                    if (Math.Abs(d.x) < 1 && Math.Abs(d.y) < 1 && now.Add((a, b)) && !touching.Contains((a, b)))
+                    if (Math.Abs(d.x) < 1 && Math.Abs(d.y) < 1)
                     {
-                        Send(a.gameObject, "OnTriggerEnter2D", b);
-                        Send(b.gameObject, "OnTriggerEnter2D", a);
+                        now.Add((a, b));
+                        if (!touching.Contains((a, b)))
+                        {
+                            Send(a.gameObject, "OnTriggerEnter2D", b);
+                            Send(b.gameObject, "OnTriggerEnter2D", a);
+                        }
                     }
                 }
             }

@@ -46,7 +46,13 @@ namespace UnityEngine
             GameObject copy = (GameObject)original.MemberwiseClone();
             copy.name = original.name + "(Clone)";
             Dictionary<Object, Object> map = new Dictionary<Object, Object> { [original] = copy };
-            copy.components = original.components.Select(c => (Component)(map[c] = (Component)c.MemberwiseClone())).ToList();
+            copy.components = new List<Component>();
+            foreach (Component component in original.components)
+            {
+                Component clone = (Component)component.MemberwiseClone();
+                map[component] = clone;
+                copy.components.Add(clone);
+            }
             foreach (Object clone in map.Values)
             {
                 for (System.Type type = clone.GetType(); type != typeof(object); type = type.BaseType)
