@@ -30,9 +30,7 @@ public class Score : MonoBehaviour
         if (collision.tag == "Star")
         {
             score += 5;
-            // This destroys the first object named "Square3" in the scene, which need not be the
-            // one touched.
-            Destroy(GameObject.Find("Square3"));
+            Destroy(collision.gameObject);
         }
     }
 }

@@ -31,8 +31,7 @@ public class ScoreB : MonoBehaviour
         if (collision.tag == "Star")
         {
             score -= 5;
-            // This removes whichever object named "Square3" is found first.
-            Destroy(GameObject.Find("Square3"));
+            Destroy(collision.gameObject);
         }
     }
 }

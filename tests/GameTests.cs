@@ -231,9 +231,11 @@ public class GameTests
         B.score = 100;
         Step(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.RightArrow);
         int expected = B.score + Object.FindObjectsOfType<squaB>().Single(t => t.bgctr.x == 3 && t.bgctr.y == 0).getscore - 5;
+        GameObject starA = Object.FindObjectsOfType<Square3>()[0].gameObject;
         Step(KeyCode.RightArrow);
         Assert.Equal(expected, B.score);
         Assert.Equal(" " + (60 + expected), B.scoreB.text);
+        Assert.Same(starA, GameObject.Find("Square3"));
         B.score = -30;
         Engine.Frame();
         Assert.Equal("End2", Engine.ActiveScene);
