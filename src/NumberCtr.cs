@@ -19,7 +19,7 @@ public class NumberCtr : MonoBehaviour
     /// Returns ±1, ±2 or ±3. It is 1 in 50% of draws, 2 in 30% and 3 in 20%. It is positive when a
     /// 0..9 roll is below rate, so rate 10 gives always positive and rate 0 always negative.
     /// </summary>
-    public int gEtvalue()
+    public int getvalue()
     {
         int value = 0;
         int zhi = Random.Range(0, 10);

@@ -34,7 +34,7 @@ public class bg : MonoBehaviour
     {
         // Respawns a tile at this cell's grid coordinates. It relies on creator having been
         // assigned by creator.createsqu.
-        creator.createiNpos(x, y, this);
+        creator.createinpos(x, y, this);
         // Any marker spawned by cretestart is removed once the tile is back.
         if (clonexx != null)
         {

@@ -35,7 +35,7 @@ public class bgB : MonoBehaviour
     {
         // Respawns through creatorB, which creatorB.createsqu must have assigned. The creator
         // field is not used here.
-        creatorB.createiNposB(x, y, this);
+        creatorB.createinposB(x, y, this);
         if (clonexx != null)
         {
             Destroy(clonexx);

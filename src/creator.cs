@@ -25,7 +25,7 @@ public class creator : MonoBehaviour
     /// Respawns one tile at grid cell (x, y) and links it to bg so it can respawn again once
     /// collected.
     /// </summary>
-    public void createiNpos(int x, int y, bg bg)
+    public void createinpos(int x, int y, bg bg)
     {
         var offgrid = Random.Range(-3, 3);
         GameObject atz = Instantiate(pres, transform);
@@ -35,8 +35,8 @@ public class creator : MonoBehaviour
         atz.transform.localPosition = newpos;
 
         // Each respawn draws a new value, so a cell's score can change between spawns.
-        int value = nc.gEtvalue();
-        atz.GetComponent<squa>().oNCretae(nc.getsprite(value), value, nc.getcolorsprite(value),bg);
+        int value = nc.getvalue();
+        atz.GetComponent<squa>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value),bg);
     }
     public void createsqu()
         //决定一张行数图“一共16张图”多行多列
@@ -75,7 +75,7 @@ public class creator : MonoBehaviour
                 }
 
                 // The outer loop y drives the horizontal axis, so bg.x is set from y and bg.y from
-                // x. createiNpos takes that same order, which keeps respawns on the same cell.
+                // x. createinpos takes that same order, which keeps respawns on the same cell.
                 Vector2 newpos = new Vector2(y * (hor_dis + squa_size), x * (ver_dis + squa_size));
                 GameObject bgnew = Instantiate(bggrid, transform);
                 bg bgmain = bgnew.GetComponent<bg>();
@@ -87,8 +87,8 @@ public class creator : MonoBehaviour
                 GameObject atz = Instantiate(pres, transform);
                 atz.transform.localPosition = newpos;
 
-                int value = nc.gEtvalue();
-                    atz.GetComponent<squa>().oNCretae(nc.getsprite(value), value, nc.getcolorsprite(value), bgmain);
+                int value = nc.getvalue();
+                    atz.GetComponent<squa>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bgmain);
                     //设置值和给fang块初始化
             }
         }

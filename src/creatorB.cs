@@ -22,9 +22,9 @@ public class creatorB : MonoBehaviour
     }
 
     /// <summary>
-    /// Same as creator.createiNpos, but it spawns squaB tiles linked to a bgB cell.
+    /// Same as creator.createinpos, but it spawns squaB tiles linked to a bgB cell.
     /// </summary>
-    public void createiNposB(int x, int y, bgB bg)
+    public void createinposB(int x, int y, bgB bg)
     {
         var offgrid = Random.Range(-3, 3);
         GameObject atz = Instantiate(pres, transform);
@@ -33,8 +33,8 @@ public class creatorB : MonoBehaviour
         Vector2 newpos = new Vector2(x * (hor_dis + squa_size), y * (ver_dis + squa_size));
         atz.transform.localPosition = newpos;
 
-        int value = nc.gEtvalue();
-        atz.GetComponent<squaB>().oNCretae(nc.getsprite(value), value, nc.getcolorsprite(value), bg);
+        int value = nc.getvalue();
+        atz.GetComponent<squaB>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bg);
     }
 
     public void createsqu()
@@ -74,7 +74,7 @@ public class creatorB : MonoBehaviour
                 }
 
                 // The outer loop y is used as the horizontal axis. The stored bgB.x and y follow
-                // that order so createiNposB puts respawns back in place.
+                // that order so createinposB puts respawns back in place.
                 Vector2 newpos = new Vector2(y * (hor_dis + squa_size), x * (ver_dis + squa_size));
                 GameObject bgnew = Instantiate(bggrid, transform);
                 bgB bgmain = bgnew.GetComponent<bgB>();
@@ -87,8 +87,8 @@ public class creatorB : MonoBehaviour
                 GameObject atz = Instantiate(pres, transform);
                 atz.transform.localPosition = newpos;
 
-                int value = nc.gEtvalue();
-                    atz.GetComponent<squaB>().oNCretae(nc.getsprite(value), value, nc.getcolorsprite(value), bgmain);
+                int value = nc.getvalue();
+                    atz.GetComponent<squaB>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bgmain);
                     //设置值和给fang块初始化
             }
         }

@@ -18,7 +18,7 @@ public class numerctr : MonoBehaviour
     /// Magnitude is 1, 2 or 3 with 50/30/20 odds. fu is drawn from -1..2, and only -1 stays
     /// negative, so the value is negative in one draw out of four.
     /// </summary>
-    public int gEtvalue()
+    public int getvalue()
     {
         int value = 0;
         int zhi = Random.Range(0, 10);

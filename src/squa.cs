@@ -20,7 +20,7 @@ public class squa : MonoBehaviour
     /// Must be called right after Instantiate. The cell set here is needed for the respawn when the
     /// tile is collected.
     /// </summary>
-    public void oNCretae(Sprite sprite, int score, Sprite c_sp,bg bg)
+    public void oncreate(Sprite sprite, int score, Sprite c_sp,bg bg)
     {
         sp.sprite = sprite;
         getscore = score;

@@ -21,7 +21,7 @@ public class squaB : MonoBehaviour
     /// Call this right after spawning so the value, sprites and owning cell are set before any
     /// pickup.
     /// </summary>
-    public void oNCretae(Sprite sprite, int score, Sprite c_sp, bgB bg)
+    public void oncreate(Sprite sprite, int score, Sprite c_sp, bgB bg)
     {
         sp.sprite = sprite;
         getscore = score;

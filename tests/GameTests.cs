@@ -299,7 +299,7 @@ public class GameTests
         roller.colcorspritel = new[] { new Sprite(), new Sprite() };
         for (int i = 0; i < 400; i++)
         {
-            Assert.Contains(roller.gEtvalue(), Values);
+            Assert.Contains(roller.getvalue(), Values);
         }
         Assert.Equal("-2", roller.getsprite(-2).name);
         Assert.Same(roller.colcorspritel[0], roller.getcolorsprite(-1));
@@ -315,7 +315,7 @@ public class GameTests
         nc.rate = rate;
         for (int i = 0; i < 400; i++)
         {
-            Assert.Contains(nc.gEtvalue() * sign, new[] { 1, 2, 3 });
+            Assert.Contains(nc.getvalue() * sign, new[] { 1, 2, 3 });
         }
     }
 
