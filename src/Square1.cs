@@ -6,13 +6,13 @@ public class Square1 : MonoBehaviour
 {
     public int boolNum;
     public Vector3 otherVector3;
-    private Vector3 instantisateSquare;
+    private Vector3 spawnPosition;
     public static int squareA1;
     // Start is called before the first frame update
     void Start()
     {
         // This captures the spawn position so the replacement appears in the same place.
-        instantisateSquare = gameObject.GetComponent<Transform>().position;
+        spawnPosition = gameObject.GetComponent<Transform>().position;
     }
 
     // Update is called once per frame
@@ -46,6 +46,6 @@ public class Square1 : MonoBehaviour
         Debug.Log("22222");
         // This loads a prefab named "Square1" from a Resources folder. Instantiate fails if none
         // exists.
-        Instantiate(Resources.Load("Square1"), instantisateSquare, transform.rotation);
+        Instantiate(Resources.Load("Square1"), spawnPosition, transform.rotation);
     }
 }

@@ -28,23 +28,23 @@ public class creator : MonoBehaviour
     public void createinpos(int x, int y, bg bg)
     {
         var offgrid = Random.Range(-3, 3);
-        GameObject atz = Instantiate(pres, transform);
+        GameObject tile = Instantiate(pres, transform);
         // Cell spacing is the gap plus the tile size. With a gap of 0.5 and size 1, cell (2, 1)
         // lands at (3, 1.5).
         Vector2 newpos = new Vector2(x * (hor_dis + squa_size), y * (ver_dis + squa_size));
-        atz.transform.localPosition = newpos;
+        tile.transform.localPosition = newpos;
 
         // Each respawn draws a new value, so a cell's score can change between spawns.
         int value = nc.getvalue();
-        atz.GetComponent<squa>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value),bg);
+        tile.GetComponent<squa>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value),bg);
     }
     public void createsqu()
         //决定一张行数图“一共16张图”多行多列
     {
         // The integer range gives 4..9. The remainder, 7..12 for a 4x4 grid, goes to the other
         // count.
-        int turezhi = Random.Range(4, 10);
-        int falsezhi = rowcount * gridcount - turezhi;
+        int truezhi = Random.Range(4, 10);
+        int falsezhi = rowcount * gridcount - truezhi;
         int count = 0;
             
         for (int y = 0; y < rowcount; y++)
@@ -57,7 +57,7 @@ public class creator : MonoBehaviour
                 // zhi is forced once either count runs out. It does not affect the tile value or
                 // position below.
                 int zhi = Random.Range(0, 2);
-                if (turezhi == 0)
+                if (truezhi == 0)
                 {
                     zhi = 1;
                 }
@@ -67,7 +67,7 @@ public class creator : MonoBehaviour
                 }
                 else if (zhi == 0)
                 {
-                    turezhi--;
+                    truezhi--;
                 }
                 else
                 {
@@ -84,11 +84,11 @@ public class creator : MonoBehaviour
                 bgmain.y = x;
                 // Without this link, bg.cretea would have no creator to respawn through.
                 bgmain.creator = this;
-                GameObject atz = Instantiate(pres, transform);
-                atz.transform.localPosition = newpos;
+                GameObject tile = Instantiate(pres, transform);
+                tile.transform.localPosition = newpos;
 
                 int value = nc.getvalue();
-                    atz.GetComponent<squa>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bgmain);
+                    tile.GetComponent<squa>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bgmain);
                     //设置值和给fang块初始化
             }
         }

@@ -27,14 +27,14 @@ public class creatorB : MonoBehaviour
     public void createinposB(int x, int y, bgB bg)
     {
         var offgrid = Random.Range(-3, 3);
-        GameObject atz = Instantiate(pres, transform);
+        GameObject tile = Instantiate(pres, transform);
         // Spacing is the gap plus the tile size on each axis, matching createsqu, so the respawn
         // lands on its original cell.
         Vector2 newpos = new Vector2(x * (hor_dis + squa_size), y * (ver_dis + squa_size));
-        atz.transform.localPosition = newpos;
+        tile.transform.localPosition = newpos;
 
         int value = nc.getvalue();
-        atz.GetComponent<squaB>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bg);
+        tile.GetComponent<squaB>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bg);
     }
 
     public void createsqu()
@@ -42,8 +42,8 @@ public class creatorB : MonoBehaviour
     {
         // The integer range gives 4..9, and the rest of the rowcount * gridcount cells go to the
         // other count.
-        int turezhi = Random.Range(4, 10);
-        int falsezhi = rowcount * gridcount - turezhi;
+        int truezhi = Random.Range(4, 10);
+        int falsezhi = rowcount * gridcount - truezhi;
         int count = 0;
 
 
@@ -56,7 +56,7 @@ public class creatorB : MonoBehaviour
 
                 // zhi is forced once either count reaches zero. It does not affect what is placed.
                 int zhi = Random.Range(0, 2);
-                if (turezhi == 0)
+                if (truezhi == 0)
                 {
                     zhi = 1;
                 }
@@ -66,7 +66,7 @@ public class creatorB : MonoBehaviour
                 }
                 else if (zhi == 0)
                 {
-                    turezhi--;
+                    truezhi--;
                 }
                 else
                 {
@@ -84,11 +84,11 @@ public class creatorB : MonoBehaviour
                 // bgB respawns through creatorB, so this link must be set before any tile is
                 // collected.
                 bgmain.creatorB = this;
-                GameObject atz = Instantiate(pres, transform);
-                atz.transform.localPosition = newpos;
+                GameObject tile = Instantiate(pres, transform);
+                tile.transform.localPosition = newpos;
 
                 int value = nc.getvalue();
-                    atz.GetComponent<squaB>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bgmain);
+                    tile.GetComponent<squaB>().oncreate(nc.getsprite(value), value, nc.getcolorsprite(value), bgmain);
                     //设置值和给fang块初始化
             }
         }
