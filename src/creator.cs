@@ -27,7 +27,6 @@ public class creator : MonoBehaviour
     /// </summary>
     public void createinpos(int x, int y, bg bg)
     {
-        var offgrid = Random.Range(-3, 3);
         GameObject tile = Instantiate(pres, transform);
         // Cell spacing is the gap plus the tile size. With a gap of 0.5 and size 1, cell (2, 1)
         // lands at (3, 1.5).
@@ -45,15 +44,12 @@ public class creator : MonoBehaviour
         // count.
         int truezhi = Random.Range(4, 10);
         int falsezhi = rowcount * gridcount - truezhi;
-        int count = 0;
             
         for (int y = 0; y < rowcount; y++)
             //把16张图变成表格且间距是合理的
         {
             for (int x = 0; x < gridcount; x++)
             {
-                count++;
-
                 // zhi is forced once either count runs out. It does not affect the tile value or
                 // position below.
                 int zhi = Random.Range(0, 2);

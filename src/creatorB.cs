@@ -26,7 +26,6 @@ public class creatorB : MonoBehaviour
     /// </summary>
     public void createinposB(int x, int y, bgB bg)
     {
-        var offgrid = Random.Range(-3, 3);
         GameObject tile = Instantiate(pres, transform);
         // Spacing is the gap plus the tile size on each axis, matching createsqu, so the respawn
         // lands on its original cell.
@@ -44,16 +43,12 @@ public class creatorB : MonoBehaviour
         // other count.
         int truezhi = Random.Range(4, 10);
         int falsezhi = rowcount * gridcount - truezhi;
-        int count = 0;
-
 
         for (int y = 0; y < rowcount; y++)
             //把16张图变成表格且间距是合理的
         {
             for (int x = 0; x < gridcount; x++)
             {
-                count++;
-
                 // zhi is forced once either count reaches zero. It does not affect what is placed.
                 int zhi = Random.Range(0, 2);
                 if (truezhi == 0)
