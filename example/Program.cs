@@ -39,7 +39,7 @@ while ((line = Console.ReadLine()) != null)
         }
         else if (words[i] == "wait" && i + 1 < words.Length && float.TryParse(words[i + 1], out float seconds))
         {
-            for (int frame = 0; frame < seconds * 50; frame++)
+            for (int frame = 0; frame < seconds * Engine.FramesPerSecond; frame++)
             {
                 Engine.Frame();
             }

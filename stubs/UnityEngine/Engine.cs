@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        const int FramesPerSecond = 50;
+        public const int FramesPerSecond = 50;
         internal static List<GameObject> scene = new List<GameObject>();
         internal static HashSet<Object> kept = new HashSet<Object>();
         internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
